@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CalroVex.Utils.MainApp;
-using TAUtils.Logger;
 
 namespace CalroVex.Instruments.Rheology.Meldavio.RPA
 {
