@@ -50,6 +50,13 @@ namespace Meldavio.RPA.Tests
             return list;
         }
 
+        /// <summary>A measurement the listing shows: one with G' values.</summary>
+        private static void AddListed(TestDatabase db, int id, string date, string comment)
+        {
+            db.AddMeasurement(id, date, comment, 1);
+            db.AddValues(id, siDataType.GPrimekPa, 1, 1f);
+        }
+
         [Fact]
         public void RibbonConnectOpensTheDialogAndCancelLeavesAllAsItWas()
         {
@@ -71,10 +78,8 @@ namespace Meldavio.RPA.Tests
         {
             using (TestDatabase db = new TestDatabase())
             {
-                db.AddMeasurement(1, "2026-01-05", "older", 1);
-                db.AddValues(1, siDataType.GPrimekPa, 1, 1f);
-                db.AddMeasurement(2, "2026-03-07", "newer", 1);
-                db.AddValues(2, siDataType.GPrimekPa, 1, 1f);
+                AddListed(db, 1, "2026-01-05", "older");
+                AddListed(db, 2, "2026-03-07", "newer");
                 db.AddValues(2, siDataType.GPrimekPa, 2, 1f);
                 db.AddMeasurement(3, "2026-02-01", "no G'", 1);
                 db.AddValues(3, siDataType.Timemin, 1, 1f);
@@ -93,10 +98,8 @@ namespace Meldavio.RPA.Tests
         {
             using (TestDatabase db = new TestDatabase())
             {
-                db.AddMeasurement(1, "2026-01-05", "first", 1);
-                db.AddValues(1, siDataType.GPrimekPa, 1, 1f);
-                db.AddMeasurement(2, "2026-03-07", "second", 1);
-                db.AddValues(2, siDataType.GPrimekPa, 1, 1f);
+                AddListed(db, 1, "2026-01-05", "first");
+                AddListed(db, 2, "2026-03-07", "second");
                 ListBox list = Connect(db.FilePath, 2);
                 FileNameListViewItem.TokenFormatString = "<COMMENT>";
                 list.SelectedIndex = 1;
