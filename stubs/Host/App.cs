@@ -19,10 +19,10 @@ namespace CalroVex.Utils
 
     public static class FileUtils
     {
-        /// <summary>Drops the characters that can't stand in a file name (or, with allowDirectories, in a path).</summary>
-        public static string RemoveInvalidPathChars(string name, bool allowDirectories)
+        /// <summary>Drops the characters that can't stand in a file name; the flag is not used by the stand-in.</summary>
+        public static string RemoveInvalidPathChars(string name, bool flag)
         {
-            char[] invalid = allowDirectories ? Path.GetInvalidPathChars() : Path.GetInvalidFileNameChars();
+            char[] invalid = Path.GetInvalidFileNameChars();
             return new string(name.Where(c => !invalid.Contains(c)).ToArray());
         }
     }
