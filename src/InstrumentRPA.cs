@@ -389,30 +389,36 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                 {
                     var cursorSave = MainApp.App.MainForm.Cursor;
                     MainApp.App.MainForm.Cursor = Cursors.WaitCursor;
-                    // Runs on the UI thread under a wait cursor; if it throws, the cursor is not
-                    // restored.
-                    DataTable dTable = _dbConnect.GetDataFromInterID((int)FSelectedItem.Tag);
-
-                    // Exactly Shift; Shift combined with Ctrl or Alt does not open the table.
-                    if (Control.ModifierKeys == Keys.Shift)
+                    try
                     {
-                        PrintAndDisplayTableDialog TempTableViewer = new PrintAndDisplayTableDialog(dTable);
-                        TempTableViewer.Show();
-                    }
+                        // Runs on the UI thread under a wait cursor, which is restored even if it
+                        // throws.
+                        DataTable dTable = _dbConnect.GetDataFromInterID((int)FSelectedItem.Tag);
 
-                    // With no subscriber, the data is fetched but no results file is made.
-                    if (NewResults != null)
-                    {
-                        ResultsDocDefaultViewType viewType = ResultsDocDefaultViewType.Graph;
-                        // Created with DiamondTGA, not the DiamondRPA type the instrument reports.
-                        ResultsFileJalsalix irfs = new ResultsFileJalsalix(InstrumentType.DiamondTGA);
-                        // Dots become underscores and invalid path characters are dropped so the
-                        // display text can be used as a file name.
-                        irfs.Name = FileUtils.RemoveInvalidPathChars(FSelectedItem.ToString().Replace('.', '_'), false);
-                        irfs.DataTable = dTable;
-                        NewResults(this, new NewResultsEventArgs(irfs, viewType, true, false, false, true));
+                        // Exactly Shift; Shift combined with Ctrl or Alt does not open the table.
+                        if (Control.ModifierKeys == Keys.Shift)
+                        {
+                            PrintAndDisplayTableDialog TempTableViewer = new PrintAndDisplayTableDialog(dTable);
+                            TempTableViewer.Show();
+                        }
+
+                        // With no subscriber, the data is fetched but no results file is made.
+                        if (NewResults != null)
+                        {
+                            ResultsDocDefaultViewType viewType = ResultsDocDefaultViewType.Graph;
+                            // Tagged with the DiamondRPA type the instrument reports.
+                            ResultsFileJalsalix irfs = new ResultsFileJalsalix(InstrumentType.DiamondRPA);
+                            // Dots become underscores and invalid path characters are dropped so the
+                            // display text can be used as a file name.
+                            irfs.Name = FileUtils.RemoveInvalidPathChars(FSelectedItem.ToString().Replace('.', '_'), false);
+                            irfs.DataTable = dTable;
+                            NewResults(this, new NewResultsEventArgs(irfs, viewType, true, false, false, true));
+                        }
                     }
-                    MainApp.App.MainForm.Cursor = cursorSave;
+                    finally
+                    {
+                        MainApp.App.MainForm.Cursor = cursorSave;
+                    }
                 }
             }
         }

@@ -145,6 +145,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                         dataTableToReturn.Rows.Add(drRow);
                     }
                 }
+                cmdSource.Dispose();
             }            
             return dataTableToReturn;
         }
@@ -156,10 +157,16 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                 // The list box is kept so the background thread can add items and the destroy
                 // handler can stop it.
                 lvUsing = lv;
+                // A load still running from an earlier fill is stopped, so its rows are not added
+                // a second time.
+                if (backgroundLoadThread != null && backgroundLoadThread.IsAlive)
+                    backgroundLoadThread.Abort();
                 lv.Items.Clear();
                 if (_connPervasive != null && (ConnectionState.Open == _connPervasive.State))
                 {
-                    // Cleanup the background thread when done
+                    // Cleanup the background thread when done; subscribed once however often the
+                    // same list box is filled.
+                    lv.HandleDestroyed -= lv_HandleDestroyed;
                     lv.HandleDestroyed += lv_HandleDestroyed;
                     // Perform the population in a background thread, and attach it to the global thread.
                     // This way it can be cancelled.
@@ -191,6 +198,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
         private void BackgroundPopulateListView(object obj)
         {
             DataTable dt = null;
+            Thread loader = Thread.CurrentThread;
             object value = App.Prefs.GetUserSetting("JalsalixRPA", "LimitRange", 0);
             // When LimitRange is 1 only measurements between the saved From and To dates are
             // listed.
@@ -222,11 +230,13 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                 {
                     FileNameListViewItem listViewItem = new FileNameListViewItem(GetFileNameTokensFromiinterid((int)dr[0]), dr);
                     // Items are added on the UI thread through Invoke; the check skips rows once
-                    // the list box is gone.
+                    // the list box is gone, and a row still queued from a load that a later fill
+                    // replaced is dropped.
                     if (lvUsing != null && !lvUsing.IsDisposed)
                         lvUsing.Invoke(new Action(() =>
                         {
-                            lvUsing.Items.Add(listViewItem);
+                            if (backgroundLoadThread == loader)
+                                lvUsing.Items.Add(listViewItem);
                         }));
                 }
             }
@@ -250,9 +260,10 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
 
                     using (OdbcDataReader rdr = cmdSource.ExecuteReader())
                     {
-                        if (rdr.HasRows)
+                        if (rdr.Read())
                             tokens[index - 1] = rdr[0].ToString().Trim();
                     }
+                    cmdSource.Dispose();
                 }                
             }
 

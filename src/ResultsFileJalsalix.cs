@@ -197,11 +197,11 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                 int thisByteCount;
                 FastSerializationReadHelper2 fh2 = new FastSerializationReadHelper2(ObjectTypeId, Version, reader, log, this);
                 // Content is read only when the header check succeeds; the return value reports
-                // that check.
+                // that check and then the content read.
                 bool state = fh2.PreRead(out thisVersion, out thisByteCount);
                 if (state)
                 {
-                    FastReadContent(reader, log, thisVersion, thisByteCount, o);
+                    state = FastReadContent(reader, log, thisVersion, thisByteCount, o);
                     fh2.PostRead();
                 }
                 return state;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Threading;
+using System.Windows.Forms;
 using CalroVex.CommonComponents.ResultsHandler;
 using CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral;
 using CalroVex.CommonComponents.Variables;
@@ -10,7 +12,7 @@ using siDataType = CalroVex.Instruments.Rheology.Meldavio.RPA.JalsalixDataConnec
 
 namespace Meldavio.RPA.Tests
 {
-    /// <summary>The rules by which a measurement's blobs become the results file's values.</summary>
+    /// <summary>The rules by which measurements are listed and their blobs become the results file's values.</summary>
     public class ConnectorTests : IDisposable
     {
         private readonly TestDatabase _db = new TestDatabase();
@@ -30,6 +32,27 @@ namespace Meldavio.RPA.Tests
         {
             ResultsFileJalsalix file = new ResultsFileJalsalix(InstrumentType.DiamondTGA) { DataTable = _connector.GetDataFromInterID(id) };
             return file.Zones[0].Matrix;
+        }
+
+        [Fact]
+        public void FillingTheListAgainStopsTheEarlierLoadAndTheListStillClosesCleanly()
+        {
+            _db.AddMeasurement(1, "2026-01-05", "", 1);
+            _db.AddValues(1, siDataType.GPrimekPa, 1, 1f);
+            ListBox list = new ListBox();
+            list.CreateControl();
+            _connector.FillListViewWithFileNames(list);
+            _connector.FillListViewWithFileNames(list);
+
+            Ui.WaitFor(() => list.Items.Count > 1, 2);
+            Assert.Single(list.Items);
+
+            Exception error = null;
+            ThreadExceptionEventHandler record = (sender, e) => error = e.Exception;
+            Application.ThreadException += record;
+            list.Dispose();
+            Application.ThreadException -= record;
+            Assert.Null(error);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CalroVex.CommonComponents.ResultsHandler;
+using CalroVex.CommonComponents.ResultsHandler.InstrumentGeneral;
 using CalroVex.CommonComponents.Variables;
 using CalroVex.Instruments.Rheology.Meldavio.RPA;
 using CalroVex.UI;
@@ -136,6 +137,7 @@ namespace Meldavio.RPA.Tests
                     .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0) });
 
                 Assert.Equal("run_1", file.Name);
+                Assert.Equal(InstrumentType.DiamondRPA, file.InstrumentType);
                 ResultsZone zone = Assert.Single(file.Zones);
                 Assert.Equal("Database Entry", zone.Name);
                 Assert.Equal(2, zone.Matrix.PointCount);

@@ -24,10 +24,10 @@ namespace Meldavio.RPA.Tests
             timer.Start();
         }
 
-        public static void WaitFor(Func<bool> condition)
+        public static void WaitFor(Func<bool> condition, double seconds = 20)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(20))
+            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
