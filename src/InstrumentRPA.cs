@@ -67,7 +67,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                 ribbon.Hide();
                 // Only the ribbon control is handed out; the hidden form stays alive as its
                 // parent.
-                Divelements.SandRibbon.Ribbon retVal = ribbon.ribbonMirenorRPA as Divelements.SandRibbon.Ribbon;
+                Divelements.SandRibbon.Ribbon retVal = ribbon.ribbonMirenorRPA;
 
                 // Each read builds a new form and ribbon, so callers should read it once.
                 return retVal;

@@ -443,7 +443,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
             List<float> toReturn = new List<float>();
             // Each value is two bytes read in the machine's byte order and widened to float.
             for (int i = 0; i < dataBlob.Length && maxNumbersToAdd > toReturn.Count; i = i + 2)
-                toReturn.Add((float)(BitConverter.ToInt16(dataBlob, i)));
+                toReturn.Add(BitConverter.ToInt16(dataBlob, i));
             return toReturn;
         }
     }
