@@ -160,8 +160,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
         /// </summary>
         public Object Clone()
         {
-            Geometry g = new Geometry();
-            return g;
+            return new Geometry();
         }
 
         public void Dispose()

@@ -203,7 +203,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
         public bool IsBusy
         {
             get { return false; }
-            set {; }
+            set { }
         }
 
         /// <summary>

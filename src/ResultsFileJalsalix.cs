@@ -94,7 +94,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                         SetMatrixValue(zone.Matrix, drRow[JalsalixDataConnector.DataOrder["GDoublePrime"]].ToString(), VariableConstants.GDoublePrime, iMatrixIndex);
                         SetMatrixValue(zone.Matrix, drRow[JalsalixDataConnector.DataOrder["TanDelta"]].ToString(), VariableConstants.TanDelta, iMatrixIndex);
                         
-                        float parsResult = 0f;
+                        float parsResult;
                         // Torque is divided by 10 before storing, e.g. 2.5 becomes 0.25; a value
                         // that does not parse is passed on unchanged and then skipped by
                         // SetMatrixValue.
@@ -108,11 +108,9 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                         // The database shear rate column is stored as the oscillatory strain rate.
                         SetMatrixValue(zone.Matrix, drRow[JalsalixDataConnector.DataOrder["ShearRate"]].ToString(), VariableConstants.OscillatoryStrainRate, iMatrixIndex);
 
-                        parsResult = 0f;
                         // S' and S'' get the same divide-by-10 scaling as the torque.
                         SetMatrixValue(zone.Matrix, float.TryParse(drRow[JalsalixDataConnector.DataOrder["SPrime"]].ToString(),  out parsResult) ? (parsResult / 10f).ToString() : drRow[JalsalixDataConnector.DataOrder["SPrime"]].ToString(), JalsalixVariableConstants.SPrime, iMatrixIndex);
                         
-                        parsResult = 0f;
                         SetMatrixValue(zone.Matrix, float.TryParse(drRow[JalsalixDataConnector.DataOrder["SDoublePrime"]].ToString(),  out parsResult) ? (parsResult / 10f).ToString() : drRow[JalsalixDataConnector.DataOrder["SDoublePrime"]].ToString(), JalsalixVariableConstants.SDoublePrime, iMatrixIndex);
                         
                         // The AmplitudeGrad column has already been converted to radians by the
