@@ -367,10 +367,10 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                     FileNameListViewItem.TokenFormatString = dlg.FileNameTemplate;
                     // Items are removed and added back so the list box redraws each one with the
                     // new template.
-                    var v = _listBoxFileNames.Items.Cast<Object>().ToList();
+                    var items = _listBoxFileNames.Items.Cast<Object>().ToList();
                     _listBoxFileNames.Items.Clear();
 
-                    foreach (var item in v)
+                    foreach (var item in items)
                         _listBoxFileNames.Items.Add(item);
                 }
 
@@ -407,12 +407,12 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
                         {
                             ResultsDocDefaultViewType viewType = ResultsDocDefaultViewType.Graph;
                             // Tagged with the DiamondRPA type the instrument reports.
-                            ResultsFileJalsalix irfs = new ResultsFileJalsalix(InstrumentType.DiamondRPA);
+                            ResultsFileJalsalix resultsFile = new ResultsFileJalsalix(InstrumentType.DiamondRPA);
                             // Dots become underscores and invalid path characters are dropped so the
                             // display text can be used as a file name.
-                            irfs.Name = FileUtils.RemoveInvalidPathChars(FSelectedItem.ToString().Replace('.', '_'), false);
-                            irfs.DataTable = dTable;
-                            NewResults(this, new NewResultsEventArgs(irfs, viewType, true, false, false, true));
+                            resultsFile.Name = FileUtils.RemoveInvalidPathChars(FSelectedItem.ToString().Replace('.', '_'), false);
+                            resultsFile.DataTable = dTable;
+                            NewResults(this, new NewResultsEventArgs(resultsFile, viewType, true, false, false, true));
                         }
                     }
                     finally

@@ -28,7 +28,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
         /// </summary>
         private void InitializeComponent()
         {
-            this.stripLayout8SaveMe = new Divelements.SandRibbon.StripLayout();
+            this.stripLayoutConnect = new Divelements.SandRibbon.StripLayout();
             this.buttonConnect = new Divelements.SandRibbon.Button();
             this.ribbonChunkDatabase = new Divelements.SandRibbon.RibbonChunk();
             this.ribbonMirenorRPA = new Divelements.SandRibbon.Ribbon();
@@ -36,11 +36,11 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
             this.ribbonMirenorRPA.SuspendLayout();
             this.SuspendLayout();
             // 
-            // stripLayout8SaveMe
+            // stripLayoutConnect
             // 
-            this.stripLayout8SaveMe.Items.AddRange(new Divelements.SandRibbon.WidgetBase[] {
+            this.stripLayoutConnect.Items.AddRange(new Divelements.SandRibbon.WidgetBase[] {
             this.buttonConnect});
-            this.stripLayout8SaveMe.LayoutDirection = Divelements.SandRibbon.LayoutDirection.Vertical;
+            this.stripLayoutConnect.LayoutDirection = Divelements.SandRibbon.LayoutDirection.Vertical;
             // 
             // buttonConnect
             // 
@@ -54,7 +54,7 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
             // ribbonChunkDatabase
             // 
             this.ribbonChunkDatabase.FurtherOptions = false;
-            this.ribbonChunkDatabase.Items.AddRange(new Divelements.SandRibbon.WidgetBase[] {this.stripLayout8SaveMe});
+            this.ribbonChunkDatabase.Items.AddRange(new Divelements.SandRibbon.WidgetBase[] {this.stripLayoutConnect});
             this.ribbonChunkDatabase.Tag = "HomeTabProcedureChunk";
             this.ribbonChunkDatabase.Text = "Procedure";
             // 
@@ -99,6 +99,6 @@ namespace CalroVex.Instruments.Rheology.Meldavio.RPA
         private Divelements.SandRibbon.Button buttonConnect;
         public Divelements.SandRibbon.Ribbon ribbonMirenorRPA;
         private Divelements.SandRibbon.RibbonTab ribbonHomeTab;
-        private Divelements.SandRibbon.StripLayout stripLayout8SaveMe;
+        private Divelements.SandRibbon.StripLayout stripLayoutConnect;
     }
 }
